@@ -40,13 +40,17 @@ public class NSMainBundleBinding
 	
 	public static string getIDFA()
 	{
-		return _nsIDFA();
+		if( Application.platform == RuntimePlatform.IPhonePlayer )
+			return _nsIDFA();
+		return string.Empty;
 	}
 	
 	
 	public static string getOpenUDID()
 	{
-		return _nsOpenUDID();
+		if( Application.platform == RuntimePlatform.IPhonePlayer )
+			return _nsOpenUDID();
+		return string.Empty;
 	}
 	
 }

@@ -14,7 +14,7 @@ class Tests
 		if (ok) passed++; else { failed++; Console.WriteLine("FAIL " + name); }
 	}
 
-	// What the calls write to SDK_LOG, one line after another.
+	// What the calls write to SDK_LOG.
 	static string Logged(Action calls)
 	{
 		File.WriteAllText(log, "");
@@ -33,11 +33,11 @@ class Tests
 		SetEnvironmentVariable("CFBundleVersion", "1.2");
 		SetEnvironmentVariable("CFBundleIdentifier", "com.example.game");
 		Check("bundle info", NSMainBundleBinding.getBundleVersion() == "1.2" && NSMainBundleBinding.getBundleIdentifier() == "com.example.game");
-		Application.platform = RuntimePlatform.OSXEditor;
-		Check("bundle info off iOS", NSMainBundleBinding.getBundleVersion() == "" && NSMainBundleBinding.getBundleIdentifier() == "");
 		SetEnvironmentVariable("IDFA", "idfa-1");
 		SetEnvironmentVariable("OpenUDID", "udid-1");
 		Check("device ids", NSMainBundleBinding.getIDFA() == "idfa-1" && NSMainBundleBinding.getOpenUDID() == "udid-1");
+		Application.platform = RuntimePlatform.OSXEditor;
+		Check("bundle info and ids off iOS", NSMainBundleBinding.getBundleVersion() + NSMainBundleBinding.getBundleIdentifier() + NSMainBundleBinding.getIDFA() + NSMainBundleBinding.getOpenUDID() == "");
 
 		AdventizeSDK sdk = null;
 		Check("sessions", Logged(() => { sdk = new AdventizeSDK("app", "key"); sdk.startSession(); sdk.stopSession(); }) == "createPublisher app key\nstartSession\nstopSession\n");
